@@ -9,18 +9,18 @@ public class MUI_setup_TextScale : MonoBehaviour {
 	public void Calculate() {
 		// Starts from y so width and height are equal before the parent correction.
 		Vector3 finalscale = new Vector3(transform.localScale.y, transform.localScale.y, 1);
-		Vector3 gli = new Vector3(1,1,1);
+		Vector3 parentScale = new Vector3(1,1,1);
 		Transform par = transform.parent;
 		
 		while (par) {
-			gli.x *= par.localScale.x;
-			gli.y *= par.localScale.y;
+			parentScale.x *= par.localScale.x;
+			parentScale.y *= par.localScale.y;
 			par = par.parent;
 		}
 		
 		// Undoes the parents' uneven x/y stretch so glyphs keep their proportions, e.g. parents x
 		// 2, y 1 give x times 0.5.
-		finalscale.x *= (gli.y/gli.x);
+		finalscale.x *= (parentScale.y/parentScale.x);
 		transform.localScale = finalscale;
 	}
 	
